@@ -219,8 +219,21 @@ public partial class MostActiveSecurities : FT.BasePage, IRequiresSessionState
 
     #endregion
 
+    /// <summary>
+    /// Submit click event handler. Binds the grid with the report for the chosen filters.
+    /// </summary>
     protected void btnSubmit_Click(object sender, EventArgs e)
     {
-
+        try
+        {
+            if (Page.IsValid)
+            {
+                FTReportGridUC1.BindReportGrid(Reports.GetMostActiveSecurities(cmbExchange.SelectedValue, cmbInstrument.SelectedValue, txtGroup.Text, rbVolumeValue_1.Checked));
+            }
+        }
+        catch (Exception ex)
+        {
+            ErrorLog.WriteLog("MostActiveSecurities.aspx", "btnSubmit_Click", GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
+        }
     }
 }

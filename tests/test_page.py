@@ -30,6 +30,10 @@ def options(page, name):
     return re.findall(r'<option (?:selected="selected" )?value="([^"]*)"', re.search(name + '".*?</select>', page, re.S).group())
 
 
+def submit(session, page, **fields):
+    return rows(post(session, page, btnSubmit="Submit", **fields))
+
+
 def rows(page):
     assert re.findall(r'<th id="(\d+)" scope="col">([^<]*)', page) == [
         ("7", "Security"), ("31", "Instrument"), ("79", "Last Traded Price"), ("91", "Volume"), ("8", "Value")]
@@ -64,3 +68,19 @@ def test_without_a_session_page_renders_and_change_is_logged():
         assert re.search(r"cmbExchange_SelectedIndexChanged: .*Object reference.*\n.*at MostActiveSecurities\.cmbEx", written.read())
     assert len(rows(page)) == 7
 
+
+def test_submit_binds_the_chosen_report_most_active_first():
+    session, page = sign_in("5,1,3")
+    page = post(session, page, cmbExchange="1")
+    assert submit(session, page) == ["ALPHA", "CHARLIE", "BRAVO"]
+    assert submit(session, page, rbVolumeValue="rbVolumeValue_1") == ["BRAVO", "ALPHA", "CHARLIE"]
+    assert submit(session, page, cmbInstrument="BE") == ["CHARLIE"]
+    page = post(session, page, cmbExchange="3")
+    assert submit(session, page, txtGroup="b") == ["ECHO"]
+
+
+def test_submit_shows_validation_messages_and_keeps_the_report():
+    for ex, group, message in (("2,4", "", "Select an exchange."), ("3", "A-1", "The group takes letters and digits only.")):
+        session, page = sign_in(ex)
+        answer = post(session, page, btnSubmit="Submit", txtGroup=group)
+        assert "<li>" + message in answer and rows(answer) == rows(page)
