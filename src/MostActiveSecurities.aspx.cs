@@ -90,7 +90,7 @@ public partial class MostActiveSecurities : FT.BasePage, IRequiresSessionState
                 DataView dvExchgAllowed = CommonMethods.GetExchangeswithNormalSegmentId(objUser.ExchangesAllowed, false, false).DefaultView;
                 // Segments 2, 4 and 33 are removed from the list before binding, so they can never
                 // be selected here or reach EnableDisableControls.
-                dvExchgAllowed.RowFilter = "SegmentId not in (" + 2 + ", " + 4 + ", " + 33 + ")";
+                dvExchgAllowed.RowFilter = "SegmentId not in (2, 4, 33)";
                 cmbExchange.DataSource = dvExchgAllowed;
                 cmbExchange.DataTextField = "Exchange";
                 cmbExchange.DataValueField = "SegmentId";
@@ -200,8 +200,7 @@ public partial class MostActiveSecurities : FT.BasePage, IRequiresSessionState
                 {
                     // Each header text is swapped for its culture-specific name after the ids are
                     // set, so the ids stay fixed whatever the language.
-                    String strHeaderText = ResourceManager.GetCultureSpecificNames( e.Row.Cells[columncounter].Text);
-                    e.Row.Cells[columncounter].Text = strHeaderText;
+                    e.Row.Cells[columncounter].Text = ResourceManager.GetCultureSpecificNames(e.Row.Cells[columncounter].Text);
                 }
             }
             if (e.Row.RowType == DataControlRowType.DataRow)
